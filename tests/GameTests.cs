@@ -160,9 +160,9 @@ public class GameTests
     [Fact]
     public void J7_ActionTriggerFiresForThePlayerOnly()
     {
-        var duck = new GameObject("Stranger");
-        duck.transform.position = new Vector3(-4, 0.5f, 0);
-        duck.AddComponent<Collider2D>();
+        var stranger = new GameObject("Stranger");
+        stranger.transform.position = new Vector3(-4, 0.5f, 0);
+        stranger.AddComponent<Collider2D>();
         Engine.Frame();
         Assert.Equal("SampleScene", Scene);
         MoveMom(-4);
