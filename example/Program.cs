@@ -54,7 +54,7 @@ static string Status()
             status += $" | dialog \"{DialogSystem.main.Line.text}\"";
         status += UseTip.main.ShowTip ? " | use tip shows" : "";
         status += BlackScreenHeartBeat.main.Panel.enabled ? " | blackout" : "";
-        status += $" | log {(Scenes.Log ? "there" : "gone")}, {UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.gameObject.name == "Wall(Clone)")} walls";
+        status += $" | log {(Scenes.Log ? "there" : "gone")}, {Scenes.Walls().Length} walls";
     }
     status += $" | MinorCount {PlayerController.MinorCount}";
     if (MusicPlayer.main)

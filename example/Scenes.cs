@@ -1,5 +1,6 @@
 // The engine's part: builds each scene from the project's components when it loads, as the
 // editor's scene files would hold them.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -9,6 +10,9 @@ public static class Scenes
     public const int GroundLayer = 8;
     public static BeginJourney Begin;
     public static GameObject Log;
+
+    // The copies of the wall prefab that stand now.
+    public static Transform[] Walls() => Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name == "Wall(Clone)").ToArray();
 
     public static void Build(Scene scene)
     {

@@ -180,7 +180,7 @@ public class GameTests
         Input.PressButton("Use");
         Engine.Frame();
         Assert.False(Scenes.Log);
-        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.gameObject.name == "Wall(Clone)"));
+        Assert.Equal(2, Scenes.Walls().Length);
     }
 
     [Fact]
@@ -262,7 +262,7 @@ public class GameTests
         wall.aim.rotation = Quaternion.Euler(0, 0, 30);
         wall.Do();
         wall.Do();
-        var walls = Object.FindObjectsOfType<Transform>().Where(t => t.gameObject.name == "Wall(Clone)").ToArray();
+        var walls = Scenes.Walls();
         Assert.Equal(2, walls.Length);
         Assert.All(walls, w => Assert.Equal((6f, 1.5f, 30f), (w.position.x, w.position.y, w.rotation.eulerAngles.z)));
         var destroy = Find<ActionDestroy>("Bridge");
