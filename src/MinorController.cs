@@ -52,7 +52,7 @@ public class MinorController : MonoBehaviour
                 // center above the ground.
                 RaycastHit2D hit = Physics2D.Raycast(Mom.transform.position + i * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir, Vector3.down, 10000, ground);
                 Anim.state = ShakingObject.State.Idle;
-                NewPlace = Mom.transform.position - Mom.transform.position.y * Vector3.up + (hit.point.y + 0.45f) * Vector3.up + dist / 2 * Vector3.right * Number * Mom.dir;
+                NewPlace = Mom.transform.position - Mom.transform.position.y * Vector3.up + (hit.point.y + 0.45f) * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir;
                 st = MinState.Jumping;
             }
         }
@@ -69,6 +69,7 @@ public class MinorController : MonoBehaviour
             transform.position = OldPlace + velocity.x * Vector3.right * temp + velocity.y * temp * Vector3.up - temp * (temp - 1) * Vector3.up;
             if(temp > 1)
             {
+                transform.position = NewPlace;
                 st = MinState.Idle;
                 temp = 0;
                 rigid.simulated = true;

@@ -91,21 +91,21 @@ public class GameTests
         var duckling = Mom.Minors[0];
         MoveMom(5);
         Assert.Equal((MinorController.MinState.Jumping, false, ShakingObject.State.Walk), (duckling.st, duckling.GetComponent<Rigidbody2D>().simulated, duckling.Anim.state));
-        Assert.Equal((5.5f, 0.45f), (duckling.NewPlace.x, duckling.NewPlace.y));
+        Assert.Equal((5.7f, 0.45f), (duckling.NewPlace.x, duckling.NewPlace.y));
         Assert.Equal(1f, duckling.transform.localScale.x);
         Frames(10);
         Assert.Equal((MinorController.MinState.Idle, true, ShakingObject.State.Idle), (duckling.st, duckling.GetComponent<Rigidbody2D>().simulated, duckling.Anim.state));
-        Assert.InRange(duckling.transform.position.x, 5.5f, 6.5f);
+        Assert.Equal(duckling.NewPlace, duckling.transform.position);
     }
 
     [Fact]
     public void J3_DucklingClimbsOverGroundThatBlocksItsSpot()
     {
         var rock = new GameObject("Rock") { layer = Scenes.GroundLayer };
-        rock.transform.position = new Vector3(5.7f, 0.5f, 0);
+        rock.transform.position = new Vector3(6.1f, 0.5f, 0);
         rock.AddComponent<Collider2D>();
         MoveMom(5);
-        Assert.Equal(1.45f, Mom.Minors[0].NewPlace.y, 0.001f);
+        Assert.Equal((5.7f, 1.45f), (Mom.Minors[0].NewPlace.x, Mom.Minors[0].NewPlace.y));
     }
 
     [Fact]
