@@ -44,7 +44,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_WalkSetsVelocityDirectionScaleAndAnimation()
+    public void WalkSetsVelocityDirectionScaleAndAnimation()
     {
         Mom.rigid.velocity = new Vector2(0, 0.5f);
         Input.SetAxis("Horizontal", 0.5f);
@@ -61,7 +61,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_InputIsIgnoredWhileTimeScaleIsZero()
+    public void InputIsIgnoredWhileTimeScaleIsZero()
     {
         Time.timeScale = 0;
         Input.SetAxis("Horizontal", 1);
@@ -71,7 +71,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_JumpOnlyFromTheGround()
+    public void JumpOnlyFromTheGround()
     {
         Mom.rigid.velocity = new Vector2(3, 0);
         Input.PressButton("Jump");
@@ -86,7 +86,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_DucklingHopsToTheGroundOnMomsSide()
+    public void DucklingHopsToTheGroundOnMomsSide()
     {
         var duckling = Mom.Minors[0];
         MoveMom(5);
@@ -99,7 +99,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_DucklingClimbsOverGroundThatBlocksItsSpot()
+    public void DucklingClimbsOverGroundThatBlocksItsSpot()
     {
         var rock = new GameObject("Rock") { layer = Scenes.GroundLayer };
         rock.transform.position = new Vector3(6.1f, 0.5f, 0);
@@ -109,7 +109,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_KillDuckTakesTheLastDucklingAndEndsWithNoneLeft()
+    public void KillDuckTakesTheLastDucklingAndEndsWithNoneLeft()
     {
         var ducklings = Mom.Minors.ToList();
         var fox = Find<ActionKillDuck>("Fox");
@@ -128,7 +128,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_LevelTrimsItsDucklingsWithoutLoweringTheCount()
+    public void LevelTrimsItsDucklingsWithoutLoweringTheCount()
     {
         PlayerController.MinorCount = 1;
         Load("SampleScene");
@@ -141,7 +141,7 @@ public class GameTests
     [InlineData(2, "Ending1")]
     [InlineData(1, "Ending2")]
     [InlineData(0, "Ending3")]
-    public void J5_EndingFollowsTheDucklingsLeft(int ducklings, string ending)
+    public void EndingFollowsTheDucklingsLeft(int ducklings, string ending)
     {
         PlayerController.MinorCount = ducklings;
         MoveMom(26);
@@ -149,7 +149,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_MenuButtonLoadsTheLevel()
+    public void MenuButtonLoadsTheLevel()
     {
         Load("Menu");
         Scenes.Begin.Journey();
@@ -158,7 +158,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_ActionTriggerFiresForThePlayerOnly()
+    public void ActionTriggerFiresForThePlayerOnly()
     {
         var stranger = new GameObject("Stranger");
         stranger.transform.position = new Vector3(-4, 0.5f, 0);
@@ -170,7 +170,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_InteractionTriggerAsksForTheTipAndFiresOnEachUse()
+    public void InteractionTriggerAsksForTheTipAndFiresOnEachUse()
     {
         MoveMom(8.5f);
         Assert.True(UseTip.main.ShowTip);
@@ -184,7 +184,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_SequenceRunsItsActions()
+    public void SequenceRunsItsActions()
     {
         MoveMom(18);
         Engine.Frame();
@@ -193,7 +193,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_DialogLineShowsForItsTimeWithASound()
+    public void DialogLineShowsForItsTimeWithASound()
     {
         MoveMom(3, 2);
         Find<DialogLine>("River bank").Do();
@@ -209,7 +209,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_UseTipShowsAbovePlayerThenHides()
+    public void UseTipShowsAbovePlayerThenHides()
     {
         MoveMom(13);
         Engine.Frame();
@@ -225,7 +225,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_BlackoutShowsForItsTimeThenStaysOff()
+    public void BlackoutShowsForItsTimeThenStaysOff()
     {
         Find<ActionBlackScreen>("Tunnel").Do();
         Frames(359);
@@ -238,7 +238,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_MusicSurvivesLoadsAndChangesAndStops()
+    public void MusicSurvivesLoadsAndChangesAndStops()
     {
         var player = MusicPlayer.main;
         var source = player.GetComponent<AudioSource>();
@@ -256,7 +256,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_WorldActions()
+    public void WorldActions()
     {
         var wall = Find<ActionCreateInvWall>("Bridge");
         wall.aim.rotation = Quaternion.Euler(0, 0, 30);
@@ -278,7 +278,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_CameraEasesAheadOfThePlayerWithinItsClamps()
+    public void CameraEasesAheadOfThePlayerWithinItsClamps()
     {
         var camera = CameraControl.main.transform;
         MoveMom(5);
@@ -298,7 +298,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_Scenery()
+    public void Scenery()
     {
         var sprite = Mom.Minors[2].Anim;
         Frames(10);
