@@ -32,16 +32,16 @@ public class MinorController : MonoBehaviour
         {
             if(Mathf.Abs(Mom.transform.position.x - transform.position.x) > dist * Number)
             {
-                bool cons = false;
+                bool clear = false;
                 int i = 0;
                 // Climbs in 1-unit steps until a 0.45-radius circle is clear of ground. That
                 // circle sits dist*(0.7 + Number - 1) ahead of Mom in dir, so with dist 1 and
                 // Number 2 it is 1.7 ahead.
-                while(cons == false)
+                while(clear == false)
                 {
                     if(!Physics2D.OverlapCircle(Mom.transform.position + i * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir, 0.45f, ground))
                     {
-                        cons = true;
+                        clear = true;
                         break;
                     }
                     i++;

@@ -29,7 +29,7 @@ public class PlayerController : MonoBehaviour
         // are removed. Passing onStart stops the count from being lowered a second time.
         if(Minors.Count > MinorCount)
         {
-            for (int i = Minors.Count - MinorCount, it = 0; it < i; it++)
+            for (int extra = Minors.Count - MinorCount, i = 0; i < extra; i++)
                 KillMinor(true);
         }
     }
