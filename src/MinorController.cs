@@ -34,12 +34,13 @@ public class MinorController : MonoBehaviour
             {
                 bool clear = false;
                 int i = 0;
+                Vector3 ahead = dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir;
                 // Climbs in 1-unit steps until a 0.45-radius circle is clear of ground. That
                 // circle sits dist*(0.7 + Number - 1) ahead of Mom in dir, so with dist 1 and
                 // Number 2 it is 1.7 ahead.
                 while(clear == false)
                 {
-                    if(!Physics2D.OverlapCircle(Mom.transform.position + i * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir, 0.45f, ground))
+                    if(!Physics2D.OverlapCircle(Mom.transform.position + i * Vector3.up + ahead, 0.45f, ground))
                     {
                         clear = true;
                         break;
@@ -50,9 +51,9 @@ public class MinorController : MonoBehaviour
                 OldPlace = transform.position;
                 // Casts down from that free point, and hit.point.y + 0.45 puts the duckling's
                 // center above the ground.
-                RaycastHit2D hit = Physics2D.Raycast(Mom.transform.position + i * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir, Vector3.down, 10000, ground);
+                RaycastHit2D hit = Physics2D.Raycast(Mom.transform.position + i * Vector3.up + ahead, Vector3.down, 10000, ground);
                 Anim.state = ShakingObject.State.Idle;
-                NewPlace = Mom.transform.position - Mom.transform.position.y * Vector3.up + (hit.point.y + 0.45f) * Vector3.up + dist * 0.7f * Vector3.right * Mom.dir + dist * Vector3.right * (Number - 1) * Mom.dir;
+                NewPlace = Mom.transform.position - Mom.transform.position.y * Vector3.up + (hit.point.y + 0.45f) * Vector3.up + ahead;
                 st = MinState.Jumping;
             }
         }
